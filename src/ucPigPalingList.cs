@@ -133,6 +133,7 @@ namespace PigPaling
         void pageSizeClick(int pageSize)
         {
             _pageSize = pageSize;
+            _index = 1;
             Query();
         }
 

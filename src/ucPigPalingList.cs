@@ -401,34 +401,29 @@ namespace PigPaling
             }
         }
         /// <summary>
-        /// Opens the workbook with the Jet OLE DB provider in Excel 8.0 mode, so only .xls files
-        /// fit. It fills a DataSet from one fixed sheet name, whatever sheets the file has. A
-        /// missing sheet makes Fill throw.
+        /// Reads the .xls workbook with ExcelDataReader and fills a DataSet from the one fixed sheet
+        /// 种猪栏位, its first row taken as the column names, whatever other sheets the file has. A
+        /// missing sheet gives an empty DataSet.
         /// </summary>
         private System.Data.DataSet GetDataFromExcelWithAppointSheetName(string Path)
         {
-            string strConn;
-            strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties=Excel 8.0;";
-            System.Data.OleDb.OleDbConnection objConn = new System.Data.OleDb.OleDbConnection(strConn);
-            objConn.Open();
-
-            System.Data.DataTable sheetNames = objConn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "Table" });
-
-            string[] strTableNames = new string[sheetNames.Rows.Count];
-            for (int k = 0; k < sheetNames.Rows.Count; k++)
-            {
-                strTableNames[k] = sheetNames.Rows[k]["TABLE_NAME"].ToString();
-            }
-
-            System.Data.OleDb.OleDbDataAdapter odda = null;
             System.Data.DataSet ds = new System.Data.DataSet();
-            string sql;
-            sql = "select * from [种猪栏位$]";
-            odda = new System.Data.OleDb.OleDbDataAdapter(sql, objConn);
-
-            odda.Fill(ds);
-            odda.Dispose();
-            objConn.Close();
+            using (System.IO.FileStream stream = System.IO.File.OpenRead(Path))
+            using (ExcelDataReader.IExcelDataReader reader = ExcelDataReader.ExcelReaderFactory.CreateBinaryReader(stream))
+            {
+                do
+                {
+                    if (reader.Name != "种猪栏位" || !reader.Read()) continue;
+                    System.Data.DataTable table = ds.Tables.Add(reader.Name);
+                    for (int i = 0; i < reader.FieldCount; i++) table.Columns.Add(Convert.ToString(reader.GetValue(i)));
+                    while (reader.Read())
+                    {
+                        object[] values = new object[reader.FieldCount];
+                        reader.GetValues(values);
+                        table.Rows.Add(values);
+                    }
+                } while (reader.NextResult());
+            }
             return ds;
         }
 

@@ -333,7 +333,10 @@ namespace PigPaling
 
         private void simpleButton5_down_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://pigfarm.example/down/pigpaling.xls");
+            string url = "http://pigfarm.example/down/pigpaling.xls";
+            // Mono 6.8 never reaches its xdg-open fallback for a URL: hand it to xdg-open there.
+            try { System.Diagnostics.Process.Start(url); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", url); }
         }
 
         /// <summary>

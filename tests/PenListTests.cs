@@ -129,6 +129,21 @@ namespace PigPaling.Tests
             });
         }
 
+        [Fact]
+        public void OpensTheImportTemplateLink()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string browser = Path.Combine(dir, "browser"), opened = Path.Combine(dir, "opened");
+            File.WriteAllText(browser, "echo \"$1\" > " + opened + "\n");
+            Environment.SetEnvironmentVariable("BROWSER", "sh " + browser);
+            Screen.Run(1, s =>
+            {
+                Screen.Find<Button>(s.Main, "simpleButton5_down").PerformClick();
+                s.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).Length > 0);
+            });
+            Assert.Equal("http://pigfarm.example/down/pigpaling.xls\n", File.ReadAllText(opened));
+        }
+
         static Action<Form> Choose(string file)
         {
             return form =>

@@ -91,6 +91,24 @@ namespace PigPaling.Tests
         }
 
         [Fact]
+        public void EditDialogStaysOpenWhenTheSaveFails()
+        {
+            Screen.Run(2, s =>
+            {
+                bool open = false;
+                s.OnDialog = form => form.BeginInvoke(new Action(() =>
+                {
+                    Screen.Find<Button>(form, "simpleButton_ok").PerformClick();
+                    open = form.DialogResult == DialogResult.None;
+                    Screen.Find<Button>(form, "simpleButton_cancel").PerformClick();
+                }));
+                Screen.Find<Button>(s.Main, "simpleButton1").PerformClick();
+                Assert.True(open);
+                Assert.Equal(new[] { "名称不能为空" }, s.Messages);
+            });
+        }
+
+        [Fact]
         public void EditRefusesNoneSeveralAndAnotherDepartmentsRow()
         {
             Screen.Run(1, s =>

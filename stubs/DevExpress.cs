@@ -106,6 +106,7 @@ namespace DevExpress.XtraEditors
             foreach (CheckedListBoxItem item in _properties.Items)
                 _list.Items.Add(item.Description, item.CheckState);
             _filling = false;
+            _list.Font = Font;
             _list.Size = new System.Drawing.Size(Math.Max(Width, 120), Math.Min(_list.Items.Count, 12) * _list.ItemHeight + 6);
             _dropDown.Items[0].Size = _list.Size;
             _dropDown.Show(this, 0, Height);

@@ -214,8 +214,8 @@ namespace PigPaling
                     ids = ids + "," + dr[0].ToString();
                     names = names + "," + dr[1].ToString();
                 }
-                // Removes the "0," seed so the confirmation shows only the selected names.
-                names = names.Replace("0,", "");
+                // Removes the leading "0," seed so the confirmation shows only the selected names.
+                names = names.Substring(2);
                 if (XtraMessageBox.Show("将要删除猪栏:[" + names + "]", "删除确认", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
                 {
                     _Async.running += new Async.Running(_Async_running_delete);
@@ -308,8 +308,9 @@ namespace PigPaling
             try
             {
                 // The service result is taken as the outcome. A false return refreshes nothing and
-                // shows actErrMsg, which holds whatever an earlier failure left there.
+                // shows that the delete failed.
                 actResult = _SArticleClient.delPigPaling(ids);
+                if (!actResult) actErrMsg = "删除失败";
             }
             catch (Exception ex)
             {
@@ -360,7 +361,16 @@ namespace PigPaling
             }
             if (selectName == "")
                 return;
-            System.Data.DataSet setSvrinfo = this.GetDataFromExcelWithAppointSheetName(selectName);
+            System.Data.DataSet setSvrinfo;
+            try
+            {
+                setSvrinfo = this.GetDataFromExcelWithAppointSheetName(selectName);
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+                return;
+            }
             string checkStr = this.CheckData(setSvrinfo);
             if (!string.IsNullOrEmpty(checkStr))
             {

@@ -187,7 +187,7 @@ namespace PigPaling.Tests
         }
 
         [Fact]
-        public void ImportRefusesSheetsThatFailCheckData()
+        public void ImportRefusesSheetsThatFailCheckDataOrCannotBeRead()
         {
             Screen.Run(2, s =>
             {
@@ -195,8 +195,11 @@ namespace PigPaling.Tests
                 Screen.Find<Button>(s.Main, "simpleButton_upload").PerformClick();
                 s.OnDialog = Choose("other.xls");
                 Screen.Find<Button>(s.Main, "simpleButton_upload").PerformClick();
-                s.WaitFor(() => s.Messages.Count == 2);
-                Assert.Equal(new[] { "第2行猪舍[无此猪舍]不存在;第3行有未填写数据;", "导入的表格没有数据!" }, s.Messages);
+                // A comma-separated text file saved under an .xls name.
+                s.OnDialog = Choose("text.xls");
+                Screen.Find<Button>(s.Main, "simpleButton_upload").PerformClick();
+                s.WaitFor(() => s.Messages.Count == 3);
+                Assert.Equal(new[] { "第2行猪舍[无此猪舍]不存在;第3行有未填写数据;", "导入的表格没有数据!", "Invalid file signature." }, s.Messages);
                 Assert.DoesNotContain("坏栏", s.Names());
             });
         }

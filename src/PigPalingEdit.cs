@@ -14,7 +14,7 @@ namespace PigPaling
     public partial class PigPalingEdit : DevExpress.XtraEditors.XtraForm
     {
         SP.V_PigPaling _pigPaling;
-        SP.SPigPalingClient _SArticleClient = new SP.SPigPalingClient();
+        SP.SPigPalingClient _SPigPalingClient = new SP.SPigPalingClient();
 
         public PigPalingEdit(SP.V_PigPaling pigPaling, string title)
         {
@@ -25,7 +25,7 @@ namespace PigPaling
 
         private void PigPalingEdit_Load(object sender, EventArgs e)
         {
-            this.lookUpEdit_Pigsty.Properties.DataSource = _SArticleClient.getPigCmb(UserAuth.deptID.Value);
+            this.lookUpEdit_Pigsty.Properties.DataSource = _SPigPalingClient.getPigCmb(UserAuth.deptID.Value);
             if (_pigPaling != null)
             {
                 this.textEdit_name.Text = _pigPaling.Name;
@@ -46,11 +46,11 @@ namespace PigPaling
             {
                 if (_pigPaling == null)
                 {
-                    _SArticleClient.addPigPaling(item);
+                    _SPigPalingClient.addPigPaling(item);
                 }
                 else
                 {
-                    _SArticleClient.updatePigPaling(item);
+                    _SPigPalingClient.updatePigPaling(item);
                 }
                 this.DialogResult = DialogResult.OK;
             }

@@ -39,7 +39,7 @@ namespace PigPaling
         /// </summary>
         System.Data.DataTable _dt = new System.Data.DataTable();
         List<SP.CmbClass> CmbClass_Pigsty = new List<SP.CmbClass>();
-        SP.SPigPalingClient _SArticleClient = new SP.SPigPalingClient();
+        SP.SPigPalingClient _SPigPalingClient = new SP.SPigPalingClient();
         string _key_name = null;
 
         int indexID = 0;
@@ -86,7 +86,7 @@ namespace PigPaling
             {
                 // If this call fails, CmbClass_Pigsty stays empty. CheckData then accepts any
                 // pen-house name.
-                CmbClass_Pigsty = _SArticleClient.getPigCmb(UserAuth.deptID.Value).ToList();
+                CmbClass_Pigsty = _SPigPalingClient.getPigCmb(UserAuth.deptID.Value).ToList();
             }
             catch (Exception ex)
             {
@@ -232,12 +232,12 @@ namespace PigPaling
             _Async.running -= new Async.Running(_Async_running_Query);
             try
             {
-                _total = _SArticleClient.getCount(UserAuth.deptID.Value, this.pigstiesID, "", _key_name);
+                _total = _SPigPalingClient.getCount(UserAuth.deptID.Value, this.pigstiesID, "", _key_name);
                 // A page size of zero or less means all rows. With a total of 57, the page size
                 // becomes 57 and one page holds everything. The empty third argument is passed the
                 // same way to getCount and getPigPaling, so the count matches the rows fetched.
                 if (_pageSize <= 0) _pageSize = _total;
-                SP.V_PigPaling[] array = _SArticleClient.getPigPaling(UserAuth.deptID.Value, pigstiesID, "", _key_name, _pageSize, _index);
+                SP.V_PigPaling[] array = _SPigPalingClient.getPigPaling(UserAuth.deptID.Value, pigstiesID, "", _key_name, _pageSize, _index);
                 _dt = new System.Data.DataTable();
                 _dt.Columns.Add("编号");
                 _dt.Columns.Add("名称");
@@ -309,7 +309,7 @@ namespace PigPaling
             {
                 // The service result is taken as the outcome. A false return refreshes nothing and
                 // shows that the delete failed.
-                actResult = _SArticleClient.delPigPaling(ids);
+                actResult = _SPigPalingClient.delPigPaling(ids);
                 if (!actResult) actErrMsg = "删除失败";
             }
             catch (Exception ex)
@@ -398,11 +398,11 @@ namespace PigPaling
                 // shown, then the list is refreshed.
                 if (setSvrinfo.Tables[0].Columns.Count > 2)
                 {
-                    str = this._SArticleClient.ImportExtend(SharedLibrary.UserAuth.deptID.Value, setSvrinfo);
+                    str = this._SPigPalingClient.ImportExtend(SharedLibrary.UserAuth.deptID.Value, setSvrinfo);
                 }
                 else
                 {
-                    str = this._SArticleClient.Import(PigID.ToArray(), PigName.ToArray(), SharedLibrary.UserAuth.deptID.Value);
+                    str = this._SPigPalingClient.Import(PigID.ToArray(), PigName.ToArray(), SharedLibrary.UserAuth.deptID.Value);
                 }
                 MessageBox.Show(str);
                 this.Query();

@@ -18,7 +18,7 @@ namespace PigPaling
         private void InitializeComponent()
         {
             this.panelControl_tool = new DevExpress.XtraEditors.PanelControl();
-            this.checkedComboBoxEdit_Pisty = new DevExpress.XtraEditors.CheckedComboBoxEdit();
+            this.checkedComboBoxEdit_Pigsty = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.simpleButton_query = new DevExpress.XtraEditors.SimpleButton();
             this.textEdit1 = new DevExpress.XtraEditors.TextEdit();
@@ -32,7 +32,7 @@ namespace PigPaling
             this.panelControl_grid = new DevExpress.XtraEditors.PanelControl();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl_tool)).BeginInit();
             this.panelControl_tool.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.checkedComboBoxEdit_Pisty.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkedComboBoxEdit_Pigsty.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit1.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl_line)).BeginInit();
             this.panelControl_line.SuspendLayout();
@@ -41,7 +41,7 @@ namespace PigPaling
             // 
             // panelControl_tool
             // 
-            this.panelControl_tool.Controls.Add(this.checkedComboBoxEdit_Pisty);
+            this.panelControl_tool.Controls.Add(this.checkedComboBoxEdit_Pigsty);
             this.panelControl_tool.Controls.Add(this.labelControl2);
             this.panelControl_tool.Controls.Add(this.simpleButton_query);
             this.panelControl_tool.Controls.Add(this.textEdit1);
@@ -52,18 +52,18 @@ namespace PigPaling
             this.panelControl_tool.Size = new System.Drawing.Size(1076, 50);
             this.panelControl_tool.TabIndex = 0;
             // 
-            // checkedComboBoxEdit_Pisty
+            // checkedComboBoxEdit_Pigsty
             // 
-            this.checkedComboBoxEdit_Pisty.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            this.checkedComboBoxEdit_Pisty.Location = new System.Drawing.Point(63, 15);
-            this.checkedComboBoxEdit_Pisty.Name = "checkedComboBoxEdit_Pisty";
-            this.checkedComboBoxEdit_Pisty.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.checkedComboBoxEdit_Pigsty.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.checkedComboBoxEdit_Pigsty.Location = new System.Drawing.Point(63, 15);
+            this.checkedComboBoxEdit_Pigsty.Name = "checkedComboBoxEdit_Pigsty";
+            this.checkedComboBoxEdit_Pigsty.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.checkedComboBoxEdit_Pisty.Properties.DisplayMember = "name";
-            this.checkedComboBoxEdit_Pisty.Properties.SelectAllItemCaption = "(全选)";
-            this.checkedComboBoxEdit_Pisty.Properties.ValueMember = "ID";
-            this.checkedComboBoxEdit_Pisty.Size = new System.Drawing.Size(117, 20);
-            this.checkedComboBoxEdit_Pisty.TabIndex = 4;
+            this.checkedComboBoxEdit_Pigsty.Properties.DisplayMember = "name";
+            this.checkedComboBoxEdit_Pigsty.Properties.SelectAllItemCaption = "(全选)";
+            this.checkedComboBoxEdit_Pigsty.Properties.ValueMember = "ID";
+            this.checkedComboBoxEdit_Pigsty.Size = new System.Drawing.Size(117, 20);
+            this.checkedComboBoxEdit_Pigsty.TabIndex = 4;
             // 
             // labelControl2
             // 
@@ -182,7 +182,7 @@ namespace PigPaling
             ((System.ComponentModel.ISupportInitialize)(this.panelControl_tool)).EndInit();
             this.panelControl_tool.ResumeLayout(false);
             this.panelControl_tool.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.checkedComboBoxEdit_Pisty.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkedComboBoxEdit_Pigsty.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit1.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl_line)).EndInit();
             this.panelControl_line.ResumeLayout(false);
@@ -203,7 +203,7 @@ namespace PigPaling
         private DevExpress.XtraEditors.SimpleButton simpleButton2;
         private DevExpress.XtraEditors.SimpleButton simpleButton1;
         private DevExpress.XtraEditors.LabelControl labelControl2;
-        private DevExpress.XtraEditors.CheckedComboBoxEdit checkedComboBoxEdit_Pisty;
+        private DevExpress.XtraEditors.CheckedComboBoxEdit checkedComboBoxEdit_Pigsty;
         private DevExpress.XtraEditors.SimpleButton simpleButton5_down;
         private DevExpress.XtraEditors.SimpleButton simpleButton_upload;
     }

@@ -100,7 +100,7 @@ namespace PigPaling
             {
                 // Adds each pen house with its ID as the value and its name as the caption, all
                 // unchecked. Query sends the checked values as the filter.
-                this.checkedComboBoxEdit_Pisty.Properties.Items.Add(item.ID, item.name, System.Windows.Forms.CheckState.Unchecked, true);
+                this.checkedComboBoxEdit_Pigsty.Properties.Items.Add(item.ID, item.name, System.Windows.Forms.CheckState.Unchecked, true);
             }
         }
 
@@ -325,7 +325,7 @@ namespace PigPaling
         {
             // Reads the filters on the UI thread before the work starts. The worker handlers use
             // only the pigstiesID and _key_name fields.
-            pigstiesID = this.checkedComboBoxEdit_Pisty.Properties.GetCheckedItems().ToString();
+            pigstiesID = this.checkedComboBoxEdit_Pigsty.Properties.GetCheckedItems().ToString();
             _key_name = this.textEdit1.Text.Trim();
             _Async.running += new Async.Running(_Async_running_Query);
             _Async.afterRunning += new Async.AfterRunning(_Async_afterRunning_Query);

@@ -361,17 +361,17 @@ namespace PigPaling
             }
             if (selectName == "")
                 return;
-            System.Data.DataSet setSvrinfo;
+            System.Data.DataSet setPaling;
             try
             {
-                setSvrinfo = this.GetDataFromExcelWithAppointSheetName(selectName);
+                setPaling = this.GetDataFromExcelWithAppointSheetName(selectName);
             }
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
                 return;
             }
-            string checkStr = this.CheckData(setSvrinfo);
+            string checkStr = this.CheckData(setPaling);
             if (!string.IsNullOrEmpty(checkStr))
             {
                 MessageBox.Show(checkStr);
@@ -381,13 +381,13 @@ namespace PigPaling
             List<string> PigName = new List<string>();
             List<string> PigSty = new List<string>();
             // Column 0 is taken as the pen ID and column 1 as the name.
-            for (int i = 0; i < setSvrinfo.Tables[0].Rows.Count; i++)
+            for (int i = 0; i < setPaling.Tables[0].Rows.Count; i++)
             {
-                PigID.Add(setSvrinfo.Tables[0].Rows[i][0].ToString());
-                PigName.Add(setSvrinfo.Tables[0].Rows[i][1].ToString());
-                if (setSvrinfo.Tables[0].Columns.Count > 2)
+                PigID.Add(setPaling.Tables[0].Rows[i][0].ToString());
+                PigName.Add(setPaling.Tables[0].Rows[i][1].ToString());
+                if (setPaling.Tables[0].Columns.Count > 2)
                 {
-                    PigSty.Add(setSvrinfo.Tables[0].Rows[i][2].ToString());
+                    PigSty.Add(setPaling.Tables[0].Rows[i][2].ToString());
                 }
             }
             try
@@ -396,9 +396,9 @@ namespace PigPaling
                 // A sheet with more than two columns is sent whole through ImportExtend. Otherwise
                 // only the ID and name arrays go through Import. The service's reply text is
                 // shown, then the list is refreshed.
-                if (setSvrinfo.Tables[0].Columns.Count > 2)
+                if (setPaling.Tables[0].Columns.Count > 2)
                 {
-                    str = this._SPigPalingClient.ImportExtend(SharedLibrary.UserAuth.deptID.Value, setSvrinfo);
+                    str = this._SPigPalingClient.ImportExtend(SharedLibrary.UserAuth.deptID.Value, setPaling);
                 }
                 else
                 {
@@ -460,11 +460,11 @@ namespace PigPaling
         /// Returns an empty string when the sheet passes. Otherwise it returns one concatenated
         /// message of row errors.
         /// </summary>
-        private string CheckData(System.Data.DataSet setPaling_)
+        private string CheckData(System.Data.DataSet setPaling)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            if (setPaling_ == null || setPaling_.Tables.Count < 1 || setPaling_.Tables[0].Rows.Count < 1)
+            if (setPaling == null || setPaling.Tables.Count < 1 || setPaling.Tables[0].Rows.Count < 1)
             {
                 sb.Append("导入的表格没有数据!");
                 return sb.ToString();
@@ -472,13 +472,13 @@ namespace PigPaling
 
             // Row checks run only for sheets with a pen-house column. Two-column sheets pass once
             // they have any rows.
-            if (setPaling_.Tables[0].Columns.Count > 2)
+            if (setPaling.Tables[0].Columns.Count > 2)
             {
                 // times starts at 1 and is incremented before each row, so the first data row is
                 // reported as row 2. This matches the sheet row below the header. The third data
                 // row is reported as row 4.
                 int times = 1;
-                foreach (System.Data.DataRow t_row in setPaling_.Tables[0].Rows)
+                foreach (System.Data.DataRow t_row in setPaling.Tables[0].Rows)
                 {
                     times++;
                     // With both name and pen house filled, the pen house must match a loaded
